@@ -1,24 +1,10 @@
 using BusinessLogicLayer;
 using LDAddonModules.Report;
 using LdWhatsAppApi;
-using ldNSDLDLL.Class.Utility;
 using Model;
-using Model.ActiveSpeed;
-using Model.DPMaster;
-using Model.FixAsba;
-using Model.Holding;
-using Model.Ldcommon;
-using Model.LdcommonParams;
 using Model.MainReports;
-using Model.Messages;
-using Model.NetCollateral;
-using Model.Position;
-using Model.RealisedGain;
-using Model.RmsMinunet;
 using Model.Settings;
-using Model.Tbl;
 using Model.User;
-using Monitoring;
 using Oracle.ManagedDataAccess.Client;
 using Serialization;
 using System;
@@ -257,7 +243,7 @@ namespace WhatsAppMessApi
 
                     if (!string.IsNullOrWhiteSpace(tcClientcode))
                     {
-                        DataTable ClientInfon = LDClassLib.Ld_Datatable(@"Select Brcode From Ldfibs Where Firmnumber='" + FirmNumber + @"' and Oowncode='" + tcClientcode.ToUpper().Replace("'", "''") + @"'");
+                        ClientInfon = LDClassLib.Ld_Datatable(@"Select Brcode From Ldfibs Where Firmnumber='" + FirmNumber + @"' and Oowncode='" + tcClientcode.ToUpper().Replace("'", "''") + @"'");
 
                         if (ClientInfon != null && ClientInfon.Rows.Count > 0)
                         {
