@@ -67,10 +67,14 @@ namespace WhatsAppMessApi
 
                             option.PasswordSecurityOptions.OpenPassword = DigitalPassword;
                         }
+                        string filePath = string.Format(@"{0}\{1}_{2}.pdf", FilePath.Value, ExportFilename, item.CCLIENTBOID);
+                        this.ExportToPdf(filePath);
+                        filenameBuilder.AppendLine(filePath);
                         // Pages are cleared so the next account starts from an empty document.
                         this.Pages.Clear();
                     }
                 }
+                System.IO.File.AppendAllText(string.Format(@"{0}\{1}.txt", FilePath.Value, FileName.Value), filenameBuilder.ToString());
             }
             catch (Exception) { }
         }

@@ -231,6 +231,7 @@ namespace WhatsAppMessApi
                 // Dual Printing
                 if (_HoldingReportParam.DualPrinting)
                 {
+                    _DualPrintingHelper = new DualPrintingHelper();
                     this.txtBOID.BeforePrint += new System.Drawing.Printing.PrintEventHandler(this.txtBOID_BeforePrint);
                     this.txtBOID.PrintOnPage += new DevExpress.XtraReports.UI.PrintOnPageEventHandler(this.txtBOID_PrintOnPage);
                     this.AfterPrint += new EventHandler(HoldingStatementReport_AfterPrint);
