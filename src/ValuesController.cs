@@ -194,11 +194,12 @@ namespace WhatsAppMessApi
 
                     DataTable ClientInfon = LDClassLib.Ld_Datatable(@"Select tbliebranch.cBranchcode From tbliebranch Where cFirmnumber='" + FirmNumber + @"' and cOperator='" + tcUserid.ToUpper().Replace("'", "''") + @"' ");
 
-                    // When the operator has a tbliebranch row, the method reconnects and returns
-                    // immediately. lcBrcode is still empty at that point, so the client-code
-                    // lookup further down is skipped on this path.
+                    // When the operator has a tbliebranch row, the method reconnects under that
+                    // branch and returns it, so the client-code lookup further down is skipped.
                     if (ClientInfon != null && ClientInfon.Rows.Count > 0)
                     {
+                        lcBrcode = ClientInfon.Rows[0][0].ToString();
+
                         lcErrMessage = LDClassLib.Initconnection(
                         DataString,
                         tcUserid,
@@ -336,11 +337,11 @@ namespace WhatsAppMessApi
                     // the exact format.
                     if (p_date.Substring(3, 2) == "01" || p_date.Substring(3, 2) == "02" || p_date.Substring(3, 2) == "03")
                     {
-                        // January to March belong to the financial year that ends in that calendar
-                        // year, so the key uses the two-digit year plus one. For example,
-                        // "15/02/24" gives "DBName2025" and "gcFinYear2025".
-                        lcKeyDBName = @"DBName20" + (Convert.ToInt16(p_date.Substring(6, 2)) + 1).ToString();
-                        lcKeyfinnYEar = @"gcFinYear20" + (Convert.ToInt16(p_date.Substring(6, 2)) + 1).ToString();
+                        // January to March belong to the financial year that began the calendar
+                        // year before, so the key uses the two-digit year minus one. For example,
+                        // "15/02/24" gives "DBName2023" and "gcFinYear2023".
+                        lcKeyDBName = @"DBName20" + (Convert.ToInt16(p_date.Substring(6, 2)) - 1).ToString("00");
+                        lcKeyfinnYEar = @"gcFinYear20" + (Convert.ToInt16(p_date.Substring(6, 2)) - 1).ToString("00");
                     }
                     else
                     {
@@ -897,9 +898,8 @@ namespace WhatsAppMessApi
 
             string lcNSDlClientCode = getDPClientCode(p_ClientCode, lcFirmfilter, ConfigurationManager.AppSettings["NSDLDpid"], p_LDClassLib);
 
-            // getDPClientCode returns error text rather than blank, so this check catches only an
-            // empty account value.
-            if (string.IsNullOrWhiteSpace(lcNSDlClientCode))
+            // getDPClientCode answers a missing client with "2-message^" rather than blank.
+            if (string.IsNullOrWhiteSpace(lcNSDlClientCode) || lcNSDlClientCode.StartsWith("2-"))
             {
                 return "NSDL Client Not Found";
             }
