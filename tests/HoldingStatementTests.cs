@@ -241,6 +241,6 @@ public class HoldingStatementTests
 
         var reported = File.ReadAllText(log).Substring(before);
         Assert.Contains("Error: System.NullReferenceException", reported);
-        Assert.Equal(0, report.Pages.Count);
+        Assert.Empty(report.Pages);
     }
 }

@@ -1,4 +1,5 @@
 using System.Net;
+using System.Threading.Tasks;
 using System.Net.Http;
 using System.Web.Http;
 using Npgsql;
@@ -8,16 +9,16 @@ using Xunit;
 public class ServiceTests
 {
     [Fact]
-    public void ValuesRouteReachesTheController()
+    public async Task ValuesRouteReachesTheController()
     {
         var config = new HttpConfiguration();
         WebApiConfig.Register(config);
         using (var client = new HttpClient(new HttpServer(config)))
         {
-            var response = client.GetAsync("http://localhost/api/values?cClientCode=X&p_FirmNumber=F&lcDPId=D").Result;
+            var response = await client.GetAsync("http://localhost/api/values?cClientCode=X&p_FirmNumber=F&lcDPId=D");
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
             // No account library comes with a GET, so getDPClientCode answers with its error form.
-            Assert.StartsWith("\"2-", response.Content.ReadAsStringAsync().Result);
+            Assert.StartsWith("\"2-", await response.Content.ReadAsStringAsync());
         }
     }
 
