@@ -1,5 +1,6 @@
 // Stand-in for IIS, the host of the web application (Debian's xsp4 does not start on this Mono): serves the src/
-// folder, whose bin/ holds this exe, on 127.0.0.1 through ASP.NET's own HttpRuntime. GET requests only.
+// folder, whose bin/ holds this exe, on 127.0.0.1 through ASP.NET's own HttpRuntime, handing on each request's method,
+// content type and body.
 //   mono src/bin/Stubs.exe [port]
 using System;
 using System.IO;
@@ -27,7 +28,10 @@ namespace Stubs
                 var context = listener.GetContext();
                 int status;
                 string contentType;
-                var body = host.Process(context.Request.Url.AbsolutePath.TrimStart('/'), context.Request.Url.Query.TrimStart('?'), out status, out contentType);
+                var input = new MemoryStream();
+                context.Request.InputStream.CopyTo(input);
+                var body = host.Process(context.Request.HttpMethod, context.Request.Url.AbsolutePath.TrimStart('/'), context.Request.Url.Query.TrimStart('?'),
+                    context.Request.ContentType, input.ToArray(), out status, out contentType);
                 var bytes = Encoding.UTF8.GetBytes(body);
                 context.Response.StatusCode = status;
                 if (contentType != null) context.Response.ContentType = contentType;
@@ -36,10 +40,10 @@ namespace Stubs
             }
         }
 
-        public string Process(string page, string query, out int status, out string contentType)
+        public string Process(string method, string page, string query, string requestType, byte[] requestBody, out int status, out string contentType)
         {
             var writer = new StringWriter();
-            var request = new Request(page, query, writer);
+            var request = new Request(page, query, writer) { Method = method, RequestType = requestType, RequestBody = requestBody };
             HttpRuntime.ProcessRequest(request);
             request.Done.Wait();
             status = request.Status;
@@ -51,7 +55,8 @@ namespace Stubs
         {
             public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
             public int Status = 200;
-            public string ContentType;
+            public string ContentType, Method, RequestType;
+            public byte[] RequestBody;
 
             public Request(string page, string query, TextWriter output) : base(page, query, output) { }
 
@@ -62,7 +67,16 @@ namespace Stubs
                 if (index == HeaderContentType) ContentType = value;
             }
 
-            public override string GetKnownRequestHeader(int index) { return index == HeaderContentLength ? "0" : null; }
+            public override string GetHttpVerbName() { return Method; }
+
+            public override string GetKnownRequestHeader(int index)
+            {
+                return index == HeaderContentLength ? RequestBody.Length.ToString() : index == HeaderContentType ? RequestType : null;
+            }
+
+            public override byte[] GetPreloadedEntityBody() { return RequestBody; }
+
+            public override bool IsEntireEntityBodyIsPreloaded() { return true; }
 
             public override void EndOfRequest() { Done.Set(); }
         }
