@@ -76,7 +76,10 @@ namespace WhatsAppMessApi
                 }
                 System.IO.File.AppendAllText(string.Format(@"{0}\{1}.txt", FilePath.Value, FileName.Value), filenameBuilder.ToString());
             }
-            catch (Exception) { }
+            catch (Exception exe)
+            {
+                ExceptionFormating.SendException("Error: " + exe.ToString());
+            }
         }
 
         #region Events

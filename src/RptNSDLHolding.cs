@@ -237,24 +237,29 @@ namespace WhatsAppMessApi
                     this.AfterPrint += new EventHandler(HoldingStatementReport_AfterPrint);
                 }
 
-                // These values are read once, outside any band event. The row visibility chosen
-                // below therefore holds for the whole document, not per client.
-                string NomineeName2 = Convert.ToString(GetCurrentColumnValue("C2ndNOMINEENAME"));
-                string NomineeName3 = Convert.ToString(GetCurrentColumnValue("C3rdNOMINEENAME"));
-
-                // With no second nominee, both extra nominee rows are hidden. When the second and
-                // third are both present, neither branch runs and the designer visibility stands.
-                if (string.IsNullOrWhiteSpace(NomineeName2))
+                // These values are read as each client's nominee table prints, so the row
+                // visibility chosen below follows each client.
+                xrTable7.BeforePrint += (sender, e) =>
                 {
-                    xrTableRow17.Visible = false;
-                    xrTableRow18.Visible = false;
-                }
+                    string NomineeName2 = Convert.ToString(GetCurrentColumnValue("C2ndNOMINEENAME"));
+                    string NomineeName3 = Convert.ToString(GetCurrentColumnValue("C3rdNOMINEENAME"));
 
-                if ((!string.IsNullOrWhiteSpace(NomineeName2)) && string.IsNullOrWhiteSpace(NomineeName3))
-                {
-                    xrTableRow17.Visible = true;
-                    xrTableRow18.Visible = false;
-                }
+                    // Each client starts from the designer visibility, both rows shown. With no second
+                    // nominee, both extra nominee rows are hidden. When the second and third are both
+                    // present, neither branch runs and both rows stay shown.
+                    xrTableRow17.Visible = xrTableRow18.Visible = true;
+                    if (string.IsNullOrWhiteSpace(NomineeName2))
+                    {
+                        xrTableRow17.Visible = false;
+                        xrTableRow18.Visible = false;
+                    }
+
+                    if ((!string.IsNullOrWhiteSpace(NomineeName2)) && string.IsNullOrWhiteSpace(NomineeName3))
+                    {
+                        xrTableRow17.Visible = true;
+                        xrTableRow18.Visible = false;
+                    }
+                };
 
                 if (_HoldingReportParam.ReportType == ReportType.Email)
                 {

@@ -768,22 +768,24 @@ namespace WhatsAppMessApi
 
         private string CreateShortlink(string p_url)
         {
-            // The URL is lower-cased before shortening, so any case-sensitive path or query values
-            // are changed. It is not URL-encoded, so an "&" in p_url ends the url parameter.
-            string lcUrl = "http://tinyurl.com/api-create.php?url=" + p_url.ToLower();
+            // The URL is not URL-encoded, so an "&" in p_url ends the url parameter.
+            string lcUrl = "http://tinyurl.com/api-create.php?url=" + p_url;
 
             HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create(lcUrl);
 
 
             webRequest.Method = "GET";
-            // Network or HTTP errors are not caught here and propagate to the caller.
-            HttpWebResponse httpWebResponse = (HttpWebResponse)webRequest.GetResponse();
-            StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream());
-            string lcResponse = streamReader.ReadToEnd();
-            streamReader.Close();
-            httpWebResponse.Close();
-            webRequest.Abort();
-            return lcResponse;
+            // Network or HTTP errors are not caught here and propagate to the caller, after the
+            // response and its reader are disposed.
+            using (HttpWebResponse httpWebResponse = (HttpWebResponse)webRequest.GetResponse())
+            using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream()))
+            {
+                string lcResponse = streamReader.ReadToEnd();
+                streamReader.Close();
+                httpWebResponse.Close();
+                webRequest.Abort();
+                return lcResponse;
+            }
         }
 
         /// <summary>
@@ -802,19 +804,20 @@ namespace WhatsAppMessApi
                                           lcUserid,
                                          lcUserpsw);
 
-            OracleConnection oraConnect = new OracleConnection(lcDataStringApi);
-
-            if (oraConnect.State == ConnectionState.Closed)
+            // The connection is disposed, and so closed, even when ExecuteNonQuery throws.
+            using (OracleConnection oraConnect = new OracleConnection(lcDataStringApi))
             {
-                oraConnect.Open();
-            }
+                if (oraConnect.State == ConnectionState.Closed)
+                {
+                    oraConnect.Open();
+                }
 
-            OracleCommand oCom = oraConnect.CreateCommand();
-            oCom.CommandText = p_Sql;
-            oCom.Connection = oraConnect;
-            // If ExecuteNonQuery throws, the Close below is skipped.
-            oCom.ExecuteNonQuery();
-            oraConnect.Close();
+                OracleCommand oCom = oraConnect.CreateCommand();
+                oCom.CommandText = p_Sql;
+                oCom.Connection = oraConnect;
+                oCom.ExecuteNonQuery();
+                oraConnect.Close();
+            }
         }
 
         /// <summary>
@@ -842,25 +845,27 @@ namespace WhatsAppMessApi
                                          lcUserid,
                                         lcUserpsw);
 
-            OracleConnection oraConnect = new OracleConnection(lcDataStringApi);
-
-            if (oraConnect.State == ConnectionState.Closed)
+            // The connection is disposed, and so closed, even when the insert fails.
+            using (OracleConnection oraConnect = new OracleConnection(lcDataStringApi))
             {
-                oraConnect.Open();
-            }
+                if (oraConnect.State == ConnectionState.Closed)
+                {
+                    oraConnect.Open();
+                }
 
-            OracleCommand oCom = oraConnect.CreateCommand();
-            oCom.CommandText = lcSQL;
-            // BindByName matches parameters by name. Without it, Oracle binds them by position, in
-            // the order they are added.
-            oCom.BindByName = true;
-            oCom.Parameters.Add("FirmNumber", (object)tcFirmNumber ?? DBNull.Value);
-            oCom.Parameters.Add("UserName", (object)tcUserName ?? DBNull.Value);
-            oCom.Parameters.Add("OptionName", (object)tcOptionName ?? DBNull.Value);
-            oCom.Parameters.Add("IPAddress", (object)tcIPAddress ?? DBNull.Value);
-            oCom.Connection = oraConnect;
-            oCom.ExecuteNonQuery();
-            oraConnect.Close();
+                OracleCommand oCom = oraConnect.CreateCommand();
+                oCom.CommandText = lcSQL;
+                // BindByName matches parameters by name. Without it, Oracle binds them by position, in
+                // the order they are added.
+                oCom.BindByName = true;
+                oCom.Parameters.Add("FirmNumber", (object)tcFirmNumber ?? DBNull.Value);
+                oCom.Parameters.Add("UserName", (object)tcUserName ?? DBNull.Value);
+                oCom.Parameters.Add("OptionName", (object)tcOptionName ?? DBNull.Value);
+                oCom.Parameters.Add("IPAddress", (object)tcIPAddress ?? DBNull.Value);
+                oCom.Connection = oraConnect;
+                oCom.ExecuteNonQuery();
+                oraConnect.Close();
+            }
 
 
         }

@@ -1,5 +1,6 @@
 // Stand-in for Oracle's ODP.NET managed driver (Oracle.ManagedDataAccess.Client), which cannot reach an Oracle server
 // here: the same classes and members, passed on to Npgsql and PostgreSQL. "Data Source" is host:port/database.
+using System;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Data.Common;
@@ -7,7 +8,7 @@ using Npgsql;
 
 namespace Oracle.ManagedDataAccess.Client
 {
-    public sealed class OracleConnection
+    public sealed class OracleConnection : IDisposable
     {
         internal readonly NpgsqlConnection Connection;
 
@@ -32,6 +33,7 @@ namespace Oracle.ManagedDataAccess.Client
         public void Open() { Connection.Open(); }
         public void Close() { Connection.Close(); }
         public OracleCommand CreateCommand() { return new OracleCommand { Connection = this }; }
+        public void Dispose() { Connection.Dispose(); }
     }
 
     public sealed class OracleParameter

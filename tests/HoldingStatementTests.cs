@@ -68,11 +68,18 @@ public class HoldingStatementTests
             Assert.DoesNotContain("Third Nominee", pages[0]);
         }
 
-        var nominated = Client(1, "IN30000010000001", "ASHA RAO");
-        nominated[0].C2ndNOMINEENAME = "MEERA RAO";
-        var withSecond = Build(Report(new HoldingReportParam { ReportType = ReportType.PDF }, nominated))[0];
-        Assert.Contains("Second Nominee : MEERA RAO", withSecond);
-        Assert.DoesNotContain("Third Nominee", withSecond);
+        // Nominee rows follow each client: second only, none, then second and third.
+        var second = Client(1, "IN30000010000001", "ASHA RAO");
+        second[0].C2ndNOMINEENAME = "MEERA RAO";
+        var both = Client(3, "IN30000010000003", "USHA DEVI");
+        both[0].C2ndNOMINEENAME = "ANIL DEVI";
+        both[0].C3rdNOMINEENAME = "RITA DEVI";
+        var nominees = Build(Report(new HoldingReportParam { ReportType = ReportType.PDF }, second.Concat(Client(2, "IN30000010000002", "RAVI KUMAR")).Concat(both)));
+        Assert.Contains("Second Nominee : MEERA RAO", nominees[0]);
+        Assert.DoesNotContain("Third Nominee", nominees[0]);
+        Assert.DoesNotContain("Second Nominee", nominees[1]);
+        Assert.Contains("Second Nominee : ANIL DEVI", nominees[2]);
+        Assert.Contains("Third Nominee : RITA DEVI", nominees[2]);
     }
 
     [Fact]
@@ -162,6 +169,15 @@ public class HoldingStatementTests
                 }
             }
         }
+
+        // An account without a PAN under the PAN password stops the run, and the failure is reported.
+        var log = AppDomain.CurrentDomain.BaseDirectory + "ExceptionLog.txt";
+        var before = File.Exists(log) ? File.ReadAllText(log).Length : 0;
+        second[0].CITPANNUMBER = null;
+        var noPan = Report(new HoldingReportParam { ReportType = ReportType.TextFile }, first.Concat(second), Pdf.NewFolder());
+        noPan.Parameters["Password"].Value = 2;
+        noPan.CreateDocument();
+        Assert.Contains("Error: System.NullReferenceException", File.ReadAllText(log).Substring(before));
     }
 
     [Fact]
