@@ -115,7 +115,6 @@ namespace WhatsAppMessApi
 
         private void lblBranchName_BeforePrint(object sender, PrintEventArgs e)
         {
-            XRTableCell lblBranch = (XRTableCell)sender;
             if (this._HoldingReportParam.ShowBranchandFamily == false)
             {
                 // All four branch and family captions and values are blanked together so no label
@@ -126,14 +125,12 @@ namespace WhatsAppMessApi
 
         private void txtRunDate_BeforePrint(object sender, PrintEventArgs e)
         {
-            XRPageInfo txtRundate = (XRPageInfo)sender;
             if (this._HoldingReportParam.ShowRunDateandTime == false)
                 txtRunDate.Visible = txtRunTime.Visible = false;
         }
 
         private void lblRunTime_BeforePrint(object sender, PrintEventArgs e)
         {
-            XRLabel lblRunNumber = (XRLabel)sender;
             if (this._HoldingReportParam.ShowRunDateandTime == false)
                 lblRunDate.Visible = lblRunTime.Visible = false;
         }

@@ -213,7 +213,7 @@ namespace WhatsAppMessApi
             {
                 // The "as" cast yields null when parameterObject holds anything else. The
                 // PrePrintedHeader call below then throws, and the catch block reports it.
-                _HoldingReportParam = ((this.parameterObject.Value)) as HoldingReportParam;
+                _HoldingReportParam = this.parameterObject.Value as HoldingReportParam;
                 // Convert.ToString turns a null parameter into an empty string, so the notes label
                 // is blanked rather than left at its designer text.
                 lblNotes1.Text = Convert.ToString(this.NotesFileName.Value);
@@ -290,7 +290,7 @@ namespace WhatsAppMessApi
 
                             // The file is written to FilePath as "Holding_<BOID>.pdf". Two INDEX
                             // values sharing a BOID map to the same path.
-                            filePath = string.Format(string.Format(@"{0}\{1}.pdf", FilePath.Value, "Holding" + "_" + item.CCLIENTBOID));
+                            filePath = string.Format(@"{0}\Holding_{1}.pdf", FilePath.Value, item.CCLIENTBOID);
                             base.ExportToPdf(filePath);
                             fileNames = fileNames + filePath + Environment.NewLine;
                             // The pages are cleared so the next client's export starts from an
@@ -301,10 +301,10 @@ namespace WhatsAppMessApi
                         // The list file is appended to, never replaced, so earlier runs' entries
                         // remain. With an empty data source it is still created, but holds no
                         // text.
-                        var filePath1 = string.Format(string.Format(@"{0}\{1}.txt", FilePath.Value, FileName.Value));
+                        var fileListPath = string.Format(@"{0}\{1}.txt", FilePath.Value, FileName.Value);
                         // This is reached only if every export succeeded. A failure mid-loop
                         // leaves the PDFs already written but no list.
-                        File.AppendAllText(filePath1, fileNames);
+                        File.AppendAllText(fileListPath, fileNames);
                     }
                     else
                     {
@@ -348,92 +348,73 @@ namespace WhatsAppMessApi
                 // BOID
                 case 0:
                     GroupHeaderCompanyDetails.GroupFields.Clear();
-                    var sortOrder0 = new GroupField("CCLIENTBOID");
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder0);
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CCLIENTBOID"));
                     break;
                 // BONAME
                 case 1:
                     GroupHeaderCompanyDetails.GroupFields.Clear();
-                    var sortOrder1 = new GroupField("CCLIENTNAME");
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder1);
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CCLIENTNAME"));
                     break;
                 // BOPIN
                 case 2:
                     GroupHeaderCompanyDetails.GroupFields.Clear();
-                    var sortOrder2 = new GroupField("CCLIENTPINCODE");
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder2);
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CCLIENTPINCODE"));
                     break;
 
                 // This groups by CLDCLIENTCODE.
                 case 3:
                     GroupHeaderCompanyDetails.GroupFields.Clear();
-                    var sortOrder3 = new GroupField("CLDCLIENTCODE");
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder3);
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CLDCLIENTCODE"));
                     break;
 
                 // BRANCH
                 case 4:
                     GroupHeaderCompanyDetails.GroupFields.Clear();
-                    var sortOrder4 = new GroupField("CBRANCHNAME");
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder4);
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CBRANCHNAME"));
                     break;
 
                 // BRANCH BONAME
                 case 5:
                     GroupHeaderCompanyDetails.GroupFields.Clear();
-                    var sortOrder5 = new GroupField("CBRANCHNAME");
-                    var sortOrder5a = new GroupField("CCLIENTNAME");
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder5);
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder5a);
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CBRANCHNAME"));
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CCLIENTNAME"));
                     break;
 
                 // BRANCH BOPIN
                 case 6:
                     GroupHeaderCompanyDetails.GroupFields.Clear();
-                    var sortOrder6 = new GroupField("CBRANCHNAME");
-                    var sortOrder6a = new GroupField("CCLIENTPINCODE");
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder6);
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder6a);
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CBRANCHNAME"));
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CCLIENTPINCODE"));
                     break;
 
                 // This groups by branch, then CLDCLIENTCODE.
                 case 7:
                     GroupHeaderCompanyDetails.GroupFields.Clear();
-                    var sortOrder7 = new GroupField("CBRANCHNAME");
-                    var sortOrder7a = new GroupField("CLDCLIENTCODE");
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder7);
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder7a);
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CBRANCHNAME"));
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CLDCLIENTCODE"));
                     break;
 
                 // This groups by branch, then CFAMILYNAME.
                 case 8:
                     GroupHeaderCompanyDetails.GroupFields.Clear();
-                    var sortOrder8 = new GroupField("CBRANCHNAME");
-                    var sortOrder8a = new GroupField("CFAMILYNAME");
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder8);
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder8a);
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CBRANCHNAME"));
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CFAMILYNAME"));
                     break;
 
                 // FAMILY BRANCH PIN
                 case 9:
                     GroupHeaderCompanyDetails.GroupFields.Clear();
-                    var sortOrder9 = new GroupField("CBRANCHNAME");
-                    var sortOrder9a = new GroupField("CFAMILYNAME");
-                    var sortOrder9b = new GroupField("CCLIENTPINCODE");
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder9);
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder9a);
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder9b);
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CBRANCHNAME"));
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CFAMILYNAME"));
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CCLIENTPINCODE"));
                     break;
 
                 // This groups by branch, then CFAMILYNAME, then CLDCLIENTCODE.
                 case 10:
                     GroupHeaderCompanyDetails.GroupFields.Clear();
-                    var sortOrder10 = new GroupField("CBRANCHNAME");
-                    var sortOrder10a = new GroupField("CFAMILYNAME");
-                    var sortOrder10b = new GroupField("CLDCLIENTCODE");
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder10);
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder10a);
-                    GroupHeaderCompanyDetails.GroupFields.Add(sortOrder10b);
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CBRANCHNAME"));
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CFAMILYNAME"));
+                    GroupHeaderCompanyDetails.GroupFields.Add(new GroupField("CLDCLIENTCODE"));
                     break;
 
 
