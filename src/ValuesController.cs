@@ -307,10 +307,10 @@ namespace WhatsAppMessApi
 
         /// <summary>
         /// Returns false only when the date or the configured start and end dates fail to parse.
-        /// Otherwise it sets lcDbName, and for out-of-range dates also lcfinYEar, through the ref
+        /// Otherwise it sets lcDbName, and for out-of-range dates also lcFinYear, through the ref
         /// arguments.
         /// </summary>
-        private bool CheckValidDateNew(string p_date, ref string lcDbName, ref string lcfinYEar)
+        private bool CheckValidDateNew(string p_date, ref string lcDbName, ref string lcFinYear)
         {
 
             try
@@ -320,9 +320,9 @@ namespace WhatsAppMessApi
                 DateTime dtEnd = DateTime.ParseExact(ConfigurationManager.AppSettings["gcFinEndDate"], "dd/MM/yyyy", new CultureInfo("en-GB"));
 
                 string lcKeyDBName = string.Empty;
-                string lcKeyfinnYEar = string.Empty;
+                string lcKeyFinYear = string.Empty;
                 // A date inside the configured current financial year uses the default database
-                // and leaves lcfinYEar unchanged. Only dates outside that range look up
+                // and leaves lcFinYear unchanged. Only dates outside that range look up
                 // year-specific keys.
                 if (dt >= dtStart && dt <= dtEnd)
                 {
@@ -341,7 +341,7 @@ namespace WhatsAppMessApi
                         // year before, so the key uses the two-digit year minus one. For example,
                         // "15/02/24" gives "DBName2023" and "gcFinYear2023".
                         lcKeyDBName = @"DBName20" + (Convert.ToInt16(p_date.Substring(6, 2)) - 1).ToString("00");
-                        lcKeyfinnYEar = @"gcFinYear20" + (Convert.ToInt16(p_date.Substring(6, 2)) - 1).ToString("00");
+                        lcKeyFinYear = @"gcFinYear20" + (Convert.ToInt16(p_date.Substring(6, 2)) - 1).ToString("00");
                     }
                     else
                     {
@@ -349,7 +349,7 @@ namespace WhatsAppMessApi
                         // calendar year, but the key uses the date's own two-digit year. For
                         // example, "15/06/24" gives "DBName2024".
                         lcKeyDBName = @"DBName20" + p_date.Substring(6, 2);
-                        lcKeyfinnYEar = @"gcFinYear20" + p_date.Substring(6, 2);
+                        lcKeyFinYear = @"gcFinYear20" + p_date.Substring(6, 2);
 
                     }
 
@@ -360,10 +360,10 @@ namespace WhatsAppMessApi
                         lcDbName = ConfigurationManager.AppSettings["DBName"];
 
 
-                    lcfinYEar = ConfigurationManager.AppSettings[lcKeyfinnYEar];
+                    lcFinYear = ConfigurationManager.AppSettings[lcKeyFinYear];
 
-                    if (string.IsNullOrEmpty(lcfinYEar))
-                        lcfinYEar = ConfigurationManager.AppSettings["gcFinYear"];
+                    if (string.IsNullOrEmpty(lcFinYear))
+                        lcFinYear = ConfigurationManager.AppSettings["gcFinYear"];
                 }
 
 
@@ -388,7 +388,7 @@ namespace WhatsAppMessApi
                                         ref DateTime p_GlobalStartDate,
                                         ref DateTime p_GlobalEndDate,
                                         ref DateTime p_LdStartDate,
-                                        ref DateTime p_LdEndEndDate,
+                                        ref DateTime p_LdEndDate,
                                         ref string p_ldFinYear,
                                         ref string lcErrMessage,
             ref DateTime p_MarketDate,
@@ -422,16 +422,13 @@ namespace WhatsAppMessApi
 
                 if (string.IsNullOrWhiteSpace(p_finYear))
                 {
-                    string lcSqlCom = "";
-                    lcSqlCom = string.Empty;
-                    lcSqlCom = " " +
+                    string lcSqlCom = " " +
                                     @"  Select max(cLdfy) as cLdfy from Tblfirmoper"
                                         + @" Where cFirmNumber = '" + lcFirmNumber + "' "
                                         + @" and cOperator = '" + lcUserid + "'"
                          ;
 
-                    DataTable loDTable = new DataTable();
-                    loDTable = LDClassLib.Ld_Datatable(lcSqlCom);
+                    DataTable loDTable = LDClassLib.Ld_Datatable(lcSqlCom);
                     if (HasError(LDClassLib.gcErrormessage))
                         throw new FaultException(LDClassLib.gcErrormessage);
 
@@ -443,15 +440,13 @@ namespace WhatsAppMessApi
                 else
                 {
 
-                    var lcSqlCom = string.Empty;
-                    lcSqlCom = " " +
+                    var lcSqlCom = " " +
                                        @"  Select cLdfy from Tblfirmoper"
                                            + @" Where cFirmNumber = '" + lcFirmNumber + "' "
                                            + @" and cOperator = '" + lcUserid + "'"
                                             + @" and cLdfy = '" + p_finYear.Trim().Replace("'", "''") + "'";
 
-                    DataTable loDTable = new DataTable();
-                    loDTable = LDClassLib.Ld_Datatable(lcSqlCom);
+                    DataTable loDTable = LDClassLib.Ld_Datatable(lcSqlCom);
                     if (HasError(LDClassLib.gcErrormessage))
                         throw new FaultException(LDClassLib.gcErrormessage);
 
@@ -463,13 +458,11 @@ namespace WhatsAppMessApi
                         lcErrMessage = lcErrMessage + "details for previous Year , enter  financial year as 2019-2020." + Environment.NewLine;
                         Initconnection(lcDataString, lcFinYear, lcFirmNumber, lcUserid, lcUserpsw, "", LDClassLib);
 
-                        lcSqlCom = string.Empty;
                         lcSqlCom = "" + @"  " +
                                           "select " + "cLdfy" + "  from " + "Tblfirmoper" + " ";
                         lcSqlCom = lcSqlCom + "Where " + "cOperator" + " = '" + lcUserid + "' ";
                         lcSqlCom = lcSqlCom + "and " + "cFirmNumber" + " = '" + lcFirmNumber + "' ";
 
-                        loDTable = new DataTable();
                         loDTable = LDClassLib.Ld_Datatable(lcSqlCom);
                         if (HasError(LDClassLib.gcErrormessage))
                             throw new FaultException(LDClassLib.gcErrormessage);
@@ -494,17 +487,12 @@ namespace WhatsAppMessApi
 
                 File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "Error.Txt", "Enter Here 2 INit" + Environment.NewLine);
 
-                var lcSql = "";
-
-                lcSql = string.Empty;
-                var loDataTable = new DataTable();
-
                 // Reconnects under the resolved year, because tblsetupparameters is read for that
                 // year's data.
                 Initconnection(lcDataString, ldFinyear, lcFirmNumber, lcUserid, lcUserpsw, "", LDClassLib);
                 File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "Error.Txt", "Enter Here 3 INit" + Environment.NewLine);
 
-                lcSql = "" +
+                var lcSql = "" +
                                @"  Select Trunc(dfinancialStartDate) as dfinancialStartDate,"
                                 +
                                @"  Trunc(dFinancialEndDate) as dFinancialEndDate ,"
@@ -517,8 +505,7 @@ namespace WhatsAppMessApi
                                 + @"  and cfayear = '" + ldFinyear + "'"
                                  ;
 
-                loDataTable = new DataTable();
-                loDataTable = LDClassLib.Ld_Datatable(lcSql);
+                var loDataTable = LDClassLib.Ld_Datatable(lcSql);
                 if (HasError(LDClassLib.gcErrormessage))
                     throw new FaultException(LDClassLib.gcErrormessage);
 
@@ -540,7 +527,7 @@ namespace WhatsAppMessApi
                     p_GlobalStartDate = loDataTable.Rows[0].Field<DateTime>("dglobalstartdate");
                     p_GlobalEndDate = loDataTable.Rows[0].Field<DateTime>("dglobalenddate");
                     p_LdStartDate = loDataTable.Rows[0].Field<DateTime>("dldstartdate");
-                    p_LdEndEndDate = loDataTable.Rows[0].Field<DateTime>("dldenddate");
+                    p_LdEndDate = loDataTable.Rows[0].Field<DateTime>("dldenddate");
                     // The market date is the financial year end, capped at today, so the current
                     // year never reports a future date.
                     p_MarketDate = loDataTable.Rows[0].Field<DateTime>("dFinancialEndDate");
@@ -616,8 +603,7 @@ namespace WhatsAppMessApi
                 string lcFirmfilter = ConfigurationManager.AppSettings["gcFirmNumber"];
                 string lcSebiRegistration = ConfigurationManager.AppSettings["SebiRegistration"];
 
-                DataTable dtRes = new DataTable();
-                dtRes = whatsAppApi.getPosition("A106918", lcUserid, lcUserpsw, lcDataStringApi);
+                DataTable dtRes = whatsAppApi.getPosition("A106918", lcUserid, lcUserpsw, lcDataStringApi);
                 // Quantities below zero are labelled Sell and all others Buy, including zero.
                 dtRes.Columns.Add("CBUYSELL");
                 dtRes.Columns["CBUYSELL"].Expression = "IIf(NBFQTY < 0,'Sell','Buy')";
@@ -650,7 +636,7 @@ namespace WhatsAppMessApi
                 rptRkPosition.LblHeader.Text = "Derivative Open Position " + DateTime.Now.ToString("dd/MM/yyyy");
                 rptRkPosition.LblSebiHeader.Text = lcSebiRegistration;
 
-                rptRkPosition.ExportToPdf(AppDomain.CurrentDomain.BaseDirectory.ToString() + "DownLoad\\" + reportName);
+                rptRkPosition.ExportToPdf(AppDomain.CurrentDomain.BaseDirectory + "DownLoad\\" + reportName);
 
             }
             catch (Exception ex)
@@ -676,10 +662,9 @@ namespace WhatsAppMessApi
                 string lcFirmfilter = ConfigurationManager.AppSettings["gcFirmNumber"];
                 string lcSebiRegistration = ConfigurationManager.AppSettings["SebiRegistration"];
 
-                DataTable dtRes = new DataTable();
                 // getHolding may replace this "0" with the mark price through the ref argument.
                 string lcMarkPrice = "0";
-                dtRes = whatsAppApi.getHolding("R89556", lcUserid, lcUserpsw, lcDataStringApi, ref lcMarkPrice);
+                DataTable dtRes = whatsAppApi.getHolding("R89556", lcUserid, lcUserpsw, lcDataStringApi, ref lcMarkPrice);
 
                 RptRkHolding rptRkHolding = new RptRkHolding();
                 rptRkHolding.p_nserate = lcMarkPrice;
@@ -706,7 +691,7 @@ namespace WhatsAppMessApi
 
                 rptRkHolding.LblHeader.Text = "Live Stock Holding as on " + DateTime.Now.ToString("dd/MM/yyyy") + " ( POA + Beneficiary Stock)";
 
-                rptRkHolding.ExportToPdf(AppDomain.CurrentDomain.BaseDirectory.ToString() + "DownLoad\\" + reportName);
+                rptRkHolding.ExportToPdf(AppDomain.CurrentDomain.BaseDirectory + "DownLoad\\" + reportName);
 
             }
             catch (Exception ex)
@@ -740,8 +725,6 @@ namespace WhatsAppMessApi
                 LDClassLib.moDataadapter.SelectCommand.Parameters.Add("ClientCode", (object)cClientCode ?? DBNull.Value);
 
                 LDClassLib.moDataadapter.Fill(dtRecords);
-
-                string strError = LDClassLib.gcErrormessage;
 
 
                 if (dtRecords.Rows.Count > 0)
@@ -886,16 +869,14 @@ namespace WhatsAppMessApi
             Ldcommon.ldclasslibrary p_LDClassLib = new Ldcommon.ldclasslibrary();
 
             APC_Login loAPc = new APC_Login();
-            string lcMessage = string.Empty;
+            string lcMessage;
             // A failed depository login returns its message directly. That message does not carry
             // the "99" success prefix.
             if (!loAPc.Login(p_UserName, p_Password, p_DBString, @"ASPClient", 2, out lcMessage))
                 return lcMessage;
 
-            DataTable dtCompany = new DataTable();
-
             WhatsAppApi wapi = new WhatsAppApi();
-            dtCompany = wapi.getCompanyDetails(lcFirmfilter);
+            DataTable dtCompany = wapi.getCompanyDetails(lcFirmfilter);
 
             var oHoldingReportParam = new HoldingReportParam();
 
@@ -931,7 +912,7 @@ namespace WhatsAppMessApi
             // replace each other's user.
             bllHelper._User = modUsers;
 
-            var result = new Model.Settings.modZipClass();
+            Model.Settings.modZipClass result;
 
             try
             {
@@ -943,9 +924,9 @@ namespace WhatsAppMessApi
             }
             // The holding result arrives zipped. Slot 0 of the string sources holds the notes file
             // name, and slot 0 of the list sources holds the report rows.
-            ListContainer myobject = Serialization.Client.UnZipFile<Model.ListContainer>(result);
+            ListContainer holdingContainer = Serialization.Client.UnZipFile<Model.ListContainer>(result);
 
-            string loHoldNotes = myobject.GetSourceOfType<string>(0);
+            string loHoldNotes = holdingContainer.GetSourceOfType<string>(0);
 
             RptNSDLHolding rptHolding = new RptNSDLHolding();
 
@@ -964,7 +945,7 @@ namespace WhatsAppMessApi
             rptHolding.CompanyLogo.ImageUrl = string.Format(@"{0}Logo\{1}.jpg", AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["NSDLDpid"]);
 
             string reportName = "NSDLHoldingFile" + DateTime.Now.Ticks.ToString() + ".pdf";
-            rptHolding.DataSource = myobject.GetSourceOfType<List<modHoldingXReport>>(0);
+            rptHolding.DataSource = holdingContainer.GetSourceOfType<List<modHoldingXReport>>(0);
 
             rptHolding.ExportToPdf(AppDomain.CurrentDomain.BaseDirectory + "Download\\" + reportName);
 

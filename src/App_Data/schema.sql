@@ -1,4 +1,4 @@
--- The tables the jobs read, in the depository (NSDL) database.
+-- The tables the code reads, in the depository (NSDL) database.
 CREATE TABLE tblclmast (
     nFirmnumber   integer     NOT NULL,
     cLdClientCode varchar(20) NOT NULL,
